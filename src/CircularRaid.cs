@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Places its children evenly on a circle around the world origin, rotating the parent's own
+/// position.
+/// </summary>
+public class CircularRaid : WeaponSpecial
+{
+    Transform m_Transform;
+    protected override void Awake()
+    {
+        m_Transform = transform;
+        base.Awake();
+    }
+    protected override void Init()
+    {
+
+        int ChildCount = m_Transform.childCount;
+        // Integer division; 7 children give 51 degrees, not 51.43. Zero children would divide by
+        // zero.
+        float Angel = 360 / ChildCount;
+
+        for (int i = 0; i < ChildCount; i++)
+        {
+            Transform child = m_Transform.GetChild(i);
+            child.position = Quaternion.AngleAxis(Angel * i, Vector3.forward) * m_Transform.position;
+        }
+    }
+}

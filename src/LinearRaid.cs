@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour of its own.
+/// </summary>
+public class LinearRaid : WeaponSpecial
+{
+    
+
+}

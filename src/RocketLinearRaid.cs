@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing; behaves exactly as the base Rocket.
+/// </summary>
+public class RocketLinearRaid : Rocket
+{
+}
