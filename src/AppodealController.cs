@@ -3,11 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using ModuleAnalytic;
+using AppodealAds.Unity.Api;
+using AppodealAds.Unity.Common;
 
 /// <summary>
 /// Holds the reward, skip and close actions until the ad callbacks for that ad arrive.
 /// </summary>
-public class AppodealController : BaseAdController
+public class AppodealController : BaseAdController, IRewardedVideoAdListener, IInterstitialAdListener
 {
     private System.Action closeCallback;
 
@@ -21,12 +23,16 @@ public class AppodealController : BaseAdController
     public void InitAppodeal(bool isAcceptConsent)
     {
         var key = string.Empty;
+        Appodeal.setRewardedVideoCallbacks(this);
+        Appodeal.setInterstitialCallbacks(this);
+        Appodeal.initialize(key, Appodeal.INTERSTITIAL | Appodeal.REWARDED_VIDEO, isAcceptConsent);
     }
 
     public override void ShowFullAds(Action closeCallback)
     { 
         base.ShowFullAds(closeCallback);
         this.closeCallback = closeCallback;
+        Appodeal.show(Appodeal.INTERSTITIAL);
     }
 
     /// <summary>
@@ -36,6 +42,7 @@ public class AppodealController : BaseAdController
     {
         rewardCallback = closeRewardCallback;
         skipCallback = skipRewardCallback;
+        Appodeal.show(Appodeal.REWARDED_VIDEO);
     }
 
     public void ShowBannerBot()

@@ -35,10 +35,10 @@ public class PlanetDuration : Planet
         }
 
         // ValueExtraThird needs at least three entries or this throws.
-        RotationComponent rot1 = ShieldTranform.GetComponent<RotationComponent>();
+        RotationComponent rot1 = Shield1Tranform.GetComponent<RotationComponent>();
         rot1.Speed = param.ValueExtraThird[1];
 
-        RotationComponent rot2 = ShieldTranform.GetComponent<RotationComponent>();
+        RotationComponent rot2 = Shield2Tranform.GetComponent<RotationComponent>();
         rot2.Speed = param.ValueExtraThird[2];
     }
     

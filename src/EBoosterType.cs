@@ -1,0 +1,7 @@
+public enum EBoosterType
+{
+    SPEED,
+    TIMEWARP,
+    COOLDOWNREDUCER,
+    DIAMOND
+}

@@ -1,0 +1,5 @@
+public enum ECurveType
+{
+    LINEAR,
+    CURVE
+}

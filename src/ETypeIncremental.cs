@@ -1,0 +1,8 @@
+public enum ETypeIncremental
+{
+    POWER,
+    SPAWNRATE,
+    GRAVITY,
+    ACCURACY,
+    EARNINGS
+}

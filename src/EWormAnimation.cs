@@ -1,0 +1,6 @@
+public enum EWormAnimation
+{
+    NORMAL,
+    PRIDE,
+    SCARE
+}

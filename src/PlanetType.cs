@@ -1,0 +1,11 @@
+public enum PlanetType
+{
+    NORMAL,
+    COCONUT,
+    DURATION,
+    PINECONE,
+    RAMPUTA,
+    STARFRUIT,
+    TOMATO,
+    WATERMELON
+}
