@@ -21,8 +21,10 @@ namespace UnityEngine
         /// <summary>Errors and exceptions logged since the last Reset.</summary>
         public static IReadOnlyList<string> Errors { get { return Debug.errors; } }
 
+        /// <summary>Shows the first frame, then takes the commands until quit or the end of input.</summary>
         public static void Run(TextReader input)
         {
+            Scene.Frame();
             string line;
             while ((line = input.ReadLine()) != null)
             {

@@ -32,10 +32,9 @@ public static class GameTest
         return Restart();
     }
 
-    /// <summary>Quits, then starts again on what was saved.</summary>
+    /// <summary>Starts again on what was saved.</summary>
     public static MainController Restart()
     {
-        Player.Quit();
         Player.Reset();
         FreshDataManager();
         MainController main = Program.LoadScene();
