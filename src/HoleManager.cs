@@ -7,6 +7,8 @@ using UnityEngine;
 public class HoleManager : BaseController
 {
     public int _HoleName;
+    // The core: a hole that comes this close to the planet's centre destroys the planet.
+    public float CoreRadius = 0.2f;
 
     public void RegisterExplode(Vector3 position, float radius)
     {
@@ -24,7 +26,7 @@ public class HoleManager : BaseController
         PlanetLevelEntity.Param param = DataManager.Instance.CurrentPlanetParam;
         DataManager.Instance.SavegameData.Money += (param.IsBoss ? param.BossCashGain : param.CashGain) * MainController.BoosterManager.MoneyMultiply;
 
-        if (((Vector2)(position - gameController.PlanetParentObject.transform.position)).magnitude <= radius)
+        if (((Vector2)(position - gameController.PlanetParentObject.transform.position)).magnitude <= radius + CoreRadius)
         {
             PlanetDestroy();
         }

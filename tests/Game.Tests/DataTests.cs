@@ -26,9 +26,11 @@ public class DataTests
         for (int id = 1; id <= data.WeaponDictionary.Count; id++)
         {
             Assert.Equal(id, data.WeaponDictionary[id].ID);
+            Assert.NotNull(data.WeaponDictionary[id].WeaponPrefab);
         }
         Assert.Equal("RandomBomb", data.WeaponDictionary[15].Name);
         Assert.Equal(8, data.PlanetInfoDictionary.Count);
+        Assert.All(data.PlanetInfoDictionary.Values, info => Assert.NotNull(info.Prefab));
         Assert.NotEmpty(data.BoosterDictionary);
         Assert.NotEmpty(data.MissileShopDictionary);
         Assert.NotEmpty(data.ShopDictionary);
