@@ -1,6 +1,7 @@
 // Stand-in for the host's part of the engine: runs the frames and takes typed commands, one a line:
 //   wait SECONDS     runs that much game time in frames
 //   tap NAME         clicks the interactable button on the active object whose path ends with NAME
+//                    (a button moved off the screen can't be tapped)
 //   type NAME TEXT   sets the text of that input field
 //   screen           prints every active text as "path: text", the buttons that can be tapped now,
 //                    then the OnGUI labels
@@ -73,7 +74,7 @@ namespace UnityEngine
         /// <summary>Clicks the button, then runs the frame in which the click is handled.</summary>
         public static bool Tap(string name)
         {
-            var button = Find<Button>(name, b => b.interactable);
+            var button = Find<Button>(name, Tappable);
             if (button == null) return false;
             button.onClick.Invoke();
             Scene.Frame();
@@ -100,7 +101,7 @@ namespace UnityEngine
                     if (c.destroyed || !(c is Behaviour b) || !b.enabled) continue;
                     if (c is Text text) screen.AppendLine(entry.Key + ": " + text.text);
                     if (c is TMPro.TMP_Text tmp) screen.AppendLine(entry.Key + ": " + tmp.text);
-                    if (c is Button button && button.interactable) buttons.Add(entry.Key);
+                    if (c is Button button && Tappable(button)) buttons.Add(entry.Key);
                 }
             }
             foreach (var b in buttons) screen.AppendLine("[tap] " + b);
@@ -125,6 +126,12 @@ namespace UnityEngine
             DG.Tweening.DOTween.Clear();
             GUI.labels.Clear();
             Debug.errors.Clear();
+        }
+
+        private static bool Tappable(Button button)
+        {
+            var p = button.transform.position;
+            return button.interactable && p.x >= 0 && p.y >= 0 && p.x <= Screen.width && p.y <= Screen.height;
         }
 
         private static T Find<T>(string name, Func<T, bool> usable) where T : Behaviour
