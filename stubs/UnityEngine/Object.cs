@@ -115,7 +115,7 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(Type type)
+        internal Component GetComponent(Type type)
         {
             foreach (var c in components)
                 if (type.IsInstanceOfType(c) && !c.destroyed) return c;
@@ -127,7 +127,7 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        public Component AddComponent(Type type)
+        internal Component AddComponent(Type type)
         {
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
@@ -146,8 +146,6 @@ namespace UnityEngine
         public Transform transform { get { return m_GameObject.m_Transform; } }
 
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
-
-        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
     }
 
     public class Behaviour : Component

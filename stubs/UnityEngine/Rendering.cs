@@ -72,11 +72,9 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public bool mute;
-        [NonSerialized] public bool isPlaying;
 
         public void Play()
         {
-            isPlaying = true;
             if (!mute && clip != null) Debug.Log("[sound] " + clip.name + (loop ? " (loop)" : ""));
         }
 

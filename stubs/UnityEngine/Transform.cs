@@ -59,13 +59,13 @@ namespace UnityEngine
             set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
         }
 
-        public Vector3 TransformPoint(Vector3 point)
+        internal Vector3 TransformPoint(Vector3 point)
         {
             var local = localPosition + m_LocalRotation * Vector3.Scale(localScale, point);
             return m_Parent == null ? local : m_Parent.TransformPoint(local);
         }
 
-        public Vector3 InverseTransformPoint(Vector3 point)
+        internal Vector3 InverseTransformPoint(Vector3 point)
         {
             var local = m_Parent == null ? point : m_Parent.InverseTransformPoint(point);
             var v = Quaternion.Inverse(m_LocalRotation) * (local - localPosition);

@@ -16,8 +16,6 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
 
-        public void RemoveAllListeners() { listeners.Clear(); }
-
         public void Invoke()
         {
             foreach (var call in listeners.ToArray()) call();
@@ -78,7 +76,6 @@ namespace UnityEngine.UI
     public class Slider : Selectable
     {
         public float value;
-        public float minValue;
         public float maxValue = 1f;
         public bool wholeNumbers;
     }
