@@ -21,8 +21,8 @@ public class GameController : BaseController
     public float MaxSoundEffectExplodeDelay;
 
     // Rockets and bombs start on this circle round the planet.
-    public float SpawnRadius = 7f;
-    public float PrestigeRadius = 4.5f;
+    private float SpawnRadius = 7f;
+    private float PrestigeRadius = 4.5f;
     private float SpawnTime;
 
     public override void Start()

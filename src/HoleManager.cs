@@ -8,7 +8,7 @@ public class HoleManager : BaseController
 {
     public int _HoleName;
     // The core: a hole that comes this close to the planet's centre destroys the planet.
-    public float CoreRadius = 0.2f;
+    private float CoreRadius = 0.2f;
 
     public void RegisterExplode(Vector3 position, float radius)
     {
