@@ -88,6 +88,7 @@ public class ButtonMissile : BaseController
 
             MainController.PopupController.PopupAlert.Show("Unlock " + MissileInfo.Name + " Success!");
             DataManager.Instance.SavegameData.WeaponShopUnlock.Add(MissileItem.RocketID);
+            MissileItem.IsUnlocked = true;
             UnlockedObject.SetActive(true);
 
             // Requires a weapon button registered under the same RocketID, or the lookup throws.

@@ -57,6 +57,8 @@ public class ButtonShop : BaseController
         // Reset first because cells are reused; only owned no-ads or membership re-enable the
         // overlay.
         DisableObject.SetActive(false);
+        Valuetext.gameObject.SetActive(true);
+        Freetext.gameObject.SetActive(true);
         MembershipImage.gameObject.SetActive(Item.IsMembership);
         IconNoAds.gameObject.SetActive(Item.IsNoads);
 

@@ -41,6 +41,10 @@ public class ProgressLevel : BaseController
         m_Tick2.text = (BaseText + 1) + "";
         m_Tick3.text = (BaseText + 2) + "";
 
+        // Ticks of a new group start unlit.
+        m_Tick1.color = ColorTickDeactive;
+        m_Tick2.color = ColorTickDeactive;
+        m_Tick3.color = ColorTickDeactive;
         // Remainder 0 is the last level of a group, so all three ticks light up.
         if (CurrentLevelTick >= 1 || CurrentLevelTick == 0)
         {

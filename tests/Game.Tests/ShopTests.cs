@@ -8,12 +8,12 @@ public class ShopTests
     [Fact]
     public void BuyingAMissileWithDiamondsUnlocksItsWeapon()
     {
-        MainController main = GameTest.Start(new SavegameData { Diamond = 60 });
+        MainController main = GameTest.Start(new SavegameData { Diamond = 110 });
         Player.Tap("Tabs/Missile");
 
         Assert.True(Player.Tap("Missile1"));
 
-        Assert.Equal(10, DataManager.Instance.SavegameData.Diamond);
+        Assert.Equal(60, DataManager.Instance.SavegameData.Diamond);
         Assert.Contains(12, DataManager.Instance.SavegameData.WeaponShopUnlock);
         string screen = Player.ReadScreen();
         Assert.Contains("PopupAlert/Content: Unlock Gatcha5 Success!", screen);
@@ -25,7 +25,8 @@ public class ShopTests
 
         Player.Tap("Missile1");
         Player.Tap("Missile2");
-        Assert.Equal(10, DataManager.Instance.SavegameData.Diamond);
+        Assert.Equal(60, DataManager.Instance.SavegameData.Diamond);
+        Assert.Single(DataManager.Instance.SavegameData.WeaponShopUnlock);
         Assert.True(main.GameUIController.MissileContent.Find("Missile2/Disable").gameObject.activeSelf);
         Assert.Contains("Weapon14/Title: SHOP", Player.ReadScreen());
     }
@@ -75,6 +76,20 @@ public class ShopTests
         Assert.True(main.GameUIController.ShopContent.Find("Shop4/Disable").gameObject.activeSelf);
         Assert.True(main.GameUIController.ShopContent.Find("Shop5/Disable").gameObject.activeSelf);
         Assert.Contains("Weapon16/Title: READY", Player.ReadScreen());
+    }
+
+    [Fact]
+    public void AShopCardGivenADiamondPackAfterNoAdsShowsItsAmount()
+    {
+        MainController main = GameTest.Start();
+        Player.Tap("Tabs/Shop");
+        ButtonShop card = main.GameUIController.ShopContent.Find("Shop4").GetComponent<ButtonShop>();
+
+        card.SetInfo(DataManager.Instance.ShopDictionary[2]);
+
+        string screen = Player.ReadScreen();
+        Assert.Contains("Shop4/Value: 500", screen);
+        Assert.Contains("Shop4/Free: (50 FREE)", screen);
     }
 
     [Fact]
