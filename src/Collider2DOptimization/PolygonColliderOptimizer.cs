@@ -21,23 +21,30 @@ namespace Collider2DOptimization
         /// <summary>
         /// Caché de las líneas del polygon collider.
         /// </summary>
-        private List<List<Vector2>> originalPaths = new List<List<Vector2>>();
+        [SerializeField, HideInInspector]
+        private List<OriginalPath> originalPaths = new List<OriginalPath>();
+
+        /// <summary>
+        /// Unity saves no list of lists, so each original path is wrapped to be saved with the component.
+        /// </summary>
+        [System.Serializable]
+        private class OriginalPath { public List<Vector2> points; }
 
         /// <summary>
         /// Metodo que optimiza el collider cuando se cambian los valores en el <see cref="Editor.PolygonColliderOptimizerEditor"/>
         /// </summary>
         private void OnValidate()
         {
-            // Originals are captured only when coll is unset. Being private and unsaved, a reload
-            // captures the collider's current paths again.
+            // Originals are captured only when coll is unset, and only for paths not saved yet, so a
+            // reload keeps them instead of capturing the already reduced paths.
             if (coll == null)
             {
                 // Se guarda una copia del poligono original.
 				coll = GetComponent<PolygonCollider2D>();
-				for (int i = 0; i < coll.pathCount; i++)
+				for (int i = originalPaths.Count; i < coll.pathCount; i++)
 				{
                     List<Vector2> path = new List<Vector2>(coll.GetPath(i));
-                    originalPaths.Add(path);
+                    originalPaths.Add(new OriginalPath { points = path });
 				}
 			}
 
@@ -46,7 +53,7 @@ namespace Collider2DOptimization
             {
                 for (int i = 0; i < originalPaths.Count; i++)
                 {
-                    List<Vector2> path = originalPaths[i];
+                    List<Vector2> path = originalPaths[i].points;
                     coll.SetPath(i, path.ToArray());
                 }
                 return;
@@ -55,7 +62,7 @@ namespace Collider2DOptimization
             for (int i = 0; i < originalPaths.Count; i++)
             {
 
-                List<Vector2> path = originalPaths[i];
+                List<Vector2> path = originalPaths[i].points;
                 // Each pass reduces the captured originals, so lowering the tolerance brings
                 // points back.
                 path = ShapeOptimizationHelper.DouglasPeuckerReduction(path, tolerance);

@@ -25,7 +25,8 @@ namespace Collider2DOptimization
 	        List<int> pointIndexsToKeep = new List<int>();
             
         	// Both endpoints are always kept. The original last index is added before the
-        	// duplicate step-back below, so a closing point that repeats the first is kept.
+        	// duplicate step-back below, so a closing point that repeats the first is kept; the
+        	// last distinct point that the step-back ends on is kept too.
         	pointIndexsToKeep.Add(firstPoint);
         	pointIndexsToKeep.Add(lastPoint);
 
@@ -34,6 +35,8 @@ namespace Collider2DOptimization
             {
 			    lastPoint--;
 	        }
+	        if (lastPoint != Points.Count - 1)
+	            pointIndexsToKeep.Add(lastPoint);
         
         	DouglasPeuckerReductionRecursive(Points, firstPoint, lastPoint, Tolerance, ref pointIndexsToKeep);
 

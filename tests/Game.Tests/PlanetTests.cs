@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Collider2DOptimization;
 using Spine.Unity;
 using UnityEngine;
@@ -128,5 +129,9 @@ public class PlanetTests
         // The asset's 40 points, four on each edge of the star, come down to its 10 corners and the
         // path's last point, which the reduction always keeps.
         Assert.Equal(11, starfruit.GetComponent<PolygonCollider2D>().GetPath(0).Length);
+
+        // A closed outline, its last point repeating the first, keeps every corner.
+        var square = new List<Vector2> { new Vector2(0, 0), new Vector2(1, 0), new Vector2(1, 1), new Vector2(0, 1), new Vector2(0, 0) };
+        Assert.Equal(square, ShapeOptimizationHelper.DouglasPeuckerReduction(square, 0.01));
     }
 }
