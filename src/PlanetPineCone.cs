@@ -23,7 +23,7 @@ public class PlanetPineCone : Planet
         int Count = OrbitGroup.childCount;
         // Children are spread evenly round the Z axis; four children sit 90 degrees apart. Needs
         // at least one child.
-        float Delta = 360 / Count;
+        float Delta = 360f / Count;
         for(int i = 0; i < Count; i++)
         {
             Transform PinCone = OrbitGroup.GetChild(i);

@@ -23,7 +23,7 @@ public class PlanetRamputa : Planet
         int Count = OrbitGroup.childCount;
         // Guns are spaced evenly round the Z axis; three guns sit 120 degrees apart. Needs at
         // least one child.
-        float Delta = 360 / Count;
+        float Delta = 360f / Count;
         for (int i = 0; i < Count; i++)
         {
             Transform LaserGun = OrbitGroup.GetChild(i);  
