@@ -47,8 +47,8 @@ public class CasinoBomb : Rocket
     }
     void SetNumber(int Number)
     {
-        // Colour weight divides by NumberCount - 1, not the number cap, so 9 gives about 0.47.
-        float weight = (float)Number / (float)(NumberCount - 1);
+        // Colour weight divides by the highest number shown, MaxNumExplode - 1, so 9 gives 1.
+        float weight = (float)Number / (float)(MaxNumExplode - 1);
 
         TextNum.text = Number.ToString();
         Color numText = Color.Lerp(StartColor, EndColor, weight);

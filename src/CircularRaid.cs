@@ -16,9 +16,9 @@ public class CircularRaid : WeaponSpecial
     {
 
         int ChildCount = m_Transform.childCount;
-        // Integer division; 7 children give 51 degrees, not 51.43. Zero children would divide by
+        // 7 children give 51.43 degrees. Zero children would divide by
         // zero.
-        float Angel = 360 / ChildCount;
+        float Angel = 360f / ChildCount;
 
         for (int i = 0; i < ChildCount; i++)
         {

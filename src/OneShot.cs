@@ -40,7 +40,7 @@ public class OneShot : BaseController
             {
                 LaserEff.gameObject.SetActive(true);
             }
-            else if ( (( System.DateTime.Now - StartTime).Seconds >= TimeAlive))
+            else if ( (( System.DateTime.Now - StartTime).TotalSeconds >= TimeAlive))
             {
                 Alive = false;
                 BaseController.MainController.HoleManager.PlanetDestroy();

@@ -33,10 +33,10 @@ public class RocketDig : Rocket {
             }
             distance-=frameDistance;
             // Fills the distance moved since the last hole with holes every holeDistance until the
-            // budget is spent.
+            // budget is spent; the last one of a frame stops at the rocket, never beyond it.
             while(frameDistance>0) {
                 frameDistance -= holeDistance;
-                explPos += dir*holeDistance;
+                explPos += dir*(holeDistance + Mathf.Min(frameDistance, 0f));
                 MainController.HoleManager.RegisterExplode(explPos, m_RadiusExplosion);
             }
         }

@@ -43,7 +43,7 @@ public class RocketDigBombBomb : Rocket
             while (frameDistance > 0)
             {
                 frameDistance -= holeDistance;
-                explPos += dir * holeDistance;
+                explPos += dir * (holeDistance + Mathf.Min(frameDistance, 0f));
                 MainController.HoleManager.RegisterExplode(explPos, m_RadiusExplosion);
             }
         }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Adds only empty Start and Update methods to Rocket.
+/// A plain Rocket: an empty Start, and an Update that runs the base rocket's.
 /// </summary>
 public class RocketStandard : Rocket
 {
@@ -12,8 +12,8 @@ public class RocketStandard : Rocket
 	}
 	
 	// Update is called once per frame
-	void Update ()
+	protected override void Update ()
     {
-
+        base.Update();
 	}
 }

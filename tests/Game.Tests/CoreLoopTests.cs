@@ -22,6 +22,19 @@ public class CoreLoopTests
     }
 
     [Fact]
+    public void AStandardRocketFliesInAsTheBaseRocketDoes()
+    {
+        GameTest.Start();
+        GameObject rocket = new GameObject("RocketStandard");
+        rocket.transform.position = new Vector3(0, 8, 0);
+        rocket.AddComponent<RocketStandard>();
+
+        Player.Wait(0.5f);
+
+        Assert.InRange(rocket.transform.position.y, 0, 7);
+    }
+
+    [Fact]
     public void AHoleOverTheCoreEndsTheLevelAndUnlocksItsWeapons()
     {
         MainController main = GameTest.Start();

@@ -120,7 +120,7 @@ public class WeaponTests
         MainController main = GameTest.Start();
         main.GameController.DropBomb(DataManager.Instance.WeaponDictionary[16].WeaponPrefab, true);
 
-        // It fires for three seconds of play and ends the level once four real seconds have passed.
+        // It fires for three seconds of play and ends the level once 3.8 real seconds have passed.
         var clock = Stopwatch.StartNew();
         while (DataManager.Instance.SavegameData.CurrentLevel == 1 && clock.ElapsedMilliseconds < 8000)
         {
