@@ -16,7 +16,7 @@ public class CircularRaid : WeaponSpecial
     {
 
         int ChildCount = m_Transform.childCount;
-        // 7 children give 51.43 degrees. Zero children would divide by
+        // Children sit 360 / ChildCount degrees apart, 51.43 for seven. Zero children would divide by
         // zero.
         float Angel = 360f / ChildCount;
 
